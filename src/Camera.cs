@@ -4,6 +4,8 @@ using System.Linq;
 using System.Threading;	// the mutex class is in this namespace
 using System.Runtime.InteropServices;
 using System.Net.Sockets;
+using System.IO;
+using System.Text;
 
 public partial class Camera : IDisposable
 {
@@ -861,6 +863,87 @@ public partial class Camera : IDisposable
 	}	
 
 	#region network specific functions
+
+	// open the tcp connection to the camera - false if the address is refused or unusable
+	private bool NetworkConnect(string ip_address, int port)
+	{
+		try
+		{
+			m_networkSocket = new TcpClient(ip_address, port);
+			m_networkStream = m_networkSocket.GetStream();
+			return true;
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	// send one command line to the camera
+	private bool NetworkSend(string command)
+	{
+		try
+		{
+			byte[] line = Encoding.ASCII.GetBytes(command + "\n");
+			m_networkStream.Write(line, 0, line.Length);
+			return true;
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	// read one reply line and add its space separated fields to the response
+	private bool NetworkReceive(List<string> response)
+	{
+		StringBuilder line = new StringBuilder();
+		try
+		{
+			// byte by byte, so nothing that follows the line is taken from the stream
+			int c = m_networkStream.ReadByte();
+			while (c != '\n')
+			{
+				// the connection failed or closed before a whole line arrived
+				if (c < 0)
+					return false;
+				line.Append((char)c);
+				c = m_networkStream.ReadByte();
+			}
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+
+		response.AddRange(line.ToString().TrimEnd('\r').Split(' '));
+		return true;
+	}
+
+	// read the image that follows GET_IMAGE - a 4 byte little endian length, then the 8 bit pixels
+	private unsafe bool NetworkReceiveImage(byte* buffer, int buffer_size)
+	{
+		try
+		{
+			// the reader must leave the stream open, it belongs to the connection
+			BinaryReader reader = new BinaryReader(m_networkStream, Encoding.ASCII, true);
+			int length = reader.ReadInt32();
+			// a length of 0 means the camera has no image to give
+			if (length <= 0)
+				return false;
+
+			// the whole image is read, only what fits in the buffer is copied
+			byte[] image = reader.ReadBytes(length);
+			if (image.Length != length)
+				return false;
+			Marshal.Copy(image, 0, (IntPtr)buffer, Math.Min(length, buffer_size));
+			return true;
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
 
 	// tell the camera to disconnect - close any open sockets.
 	private void NetworkDisconnect()
