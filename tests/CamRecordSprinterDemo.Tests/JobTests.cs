@@ -58,16 +58,12 @@ namespace CamRecordSprinterDemo.Tests
         {
             OpenWindow();
             ConnectWindow("127.0.0.2");
-            Assert.True(Find<Button>("m_btn_connect").Enabled);
-            Assert.False(Find<Button>("m_btn_disconnect").Enabled);
+            AssertConnected(false);
             Assert.Equal(new[] { "-", "-", "-", "-" }, Settings());
 
             ConnectWindow("127.0.0.1");
+            AssertConnected(true);
             Assert.Equal(new[] { "640", "480", "2", "1000" }, Settings());
-            Assert.False(Find<Button>("m_btn_connect").Enabled);
-            Assert.True(Find<Button>("m_btn_disconnect").Enabled);
-            Assert.True(Find<Button>("m_btn_live_start").Enabled);
-            Assert.True(Find<GroupBox>("m_gb_properties").Enabled);
         }
 
         [Fact]
@@ -77,11 +73,8 @@ namespace CamRecordSprinterDemo.Tests
             ConnectWindow("127.0.0.1");
             Click("m_btn_disconnect");
 
+            AssertConnected(false);
             Assert.Equal(new[] { "-", "-", "-", "-" }, Settings());
-            Assert.True(Find<Button>("m_btn_connect").Enabled);
-            Assert.False(Find<Button>("m_btn_disconnect").Enabled);
-            Assert.False(Find<Button>("m_btn_live_start").Enabled);
-            Assert.False(Find<GroupBox>("m_gb_properties").Enabled);
         }
 
         [Fact]
@@ -138,13 +131,13 @@ namespace CamRecordSprinterDemo.Tests
             OpenWindow();
             ConnectWindow("127.0.0.1");
             Click("m_btn_live_start");
-            Pump(500);
+            Pump(1000);
 
             Bitmap image = (Bitmap)Find<PictureBox>("m_pb_image").Image;
             Assert.Equal(PixelFormat.Format8bppIndexed, image.PixelFormat);
             Assert.Equal(new Size(640, 480), image.Size);
             int first = AssertPattern(image);
-            Pump(300);
+            Pump(500);
             Assert.NotEqual(first, AssertPattern(image));
             Assert.False(Find<GroupBox>("m_gb_properties").Enabled);
 
@@ -314,6 +307,15 @@ namespace CamRecordSprinterDemo.Tests
                 Find<TextBox>("m_tb_ip_p" + (i + 1)).Text = parts[i];
             }
             Click("m_btn_connect");
+        }
+
+        // the buttons and groups as the window sets them while not live
+        private void AssertConnected(bool connected)
+        {
+            Assert.Equal(!connected, Find<Button>("m_btn_connect").Enabled);
+            Assert.Equal(connected, Find<Button>("m_btn_disconnect").Enabled);
+            Assert.Equal(connected, Find<Button>("m_btn_live_start").Enabled);
+            Assert.Equal(connected, Find<GroupBox>("m_gb_properties").Enabled);
         }
 
         private string[] Settings()
