@@ -675,7 +675,7 @@ public partial class Camera : IDisposable
 			List<string> sResponse = new List<string>();
 			if ((NetworkReceive(sResponse) == true) && (sResponse.Count == 2))	// did we get a valid string???
 			{
-				Convert.ToInt32(sResponse[0]);
+				int errorCode = Convert.ToInt32(sResponse[0]);
 				// The time marker is parsed as an unsigned 64-bit value, so any value from 0 up to
 				// ulong.MaxValue fits. It is written before the image transfer, so the caller gets
 				// it even if the image transfer that follows fails.
@@ -685,10 +685,10 @@ public partial class Camera : IDisposable
 				// Request the frame itself
 				//
 				sCmd = "GET_IMAGE 1";
-				// GET_IMAGE is sent only after the frame request has been answered. bRes then
-				// carries the result of the send and then of the image receive, so true means the
-				// buffer was filled.
-				bRes = NetworkSend(sCmd);
+				// GET_IMAGE is sent only after the frame request has been answered with error code
+				// 0. bRes then carries the result of the send and then of the image receive, so
+				// true means the buffer was filled.
+				bRes = (errorCode == 0) && NetworkSend(sCmd);
 				if (bRes)
 				{
 					bRes = NetworkReceiveImage(buffer, buffer_size);
@@ -790,7 +790,7 @@ public partial class Camera : IDisposable
 					if (Convert.ToInt32(sResponse[7]) == 1) bFG8bits = true; else bFG8bits = false;
 					mode = Convert.ToInt32(sResponse[8]);
 					nbSeq = Convert.ToInt32(sResponse[9]);
-					realfps = Convert.ToDouble(sResponse[10]);
+					realfps = Convert.ToDouble(sResponse[10], System.Globalization.CultureInfo.InvariantCulture);
 				}
 			}
 		}
@@ -955,10 +955,10 @@ public partial class Camera : IDisposable
 		// This is important so old data is not sent again!
 		NetworkSend("CLOSE_CONNECTION");
 
-		// close the objects
-		m_networkStream.Close();
+		// close the objects - there are none when no connection was ever made
+		if (m_networkStream != null) m_networkStream.Close();
 		// The stream is closed before the socket it belongs to.
-		m_networkSocket.Close();
+		if (m_networkSocket != null) m_networkSocket.Close();
 
 		// destroy the objects
 		if (m_networkStream != null) m_networkStream.Dispose();

@@ -179,8 +179,8 @@ namespace CamRecordSprinterDemo
             if (m_camera != null)
             {
                 // The bitmap is 8 bits per pixel, so width times height is the byte count GetFrame
-                // may write; Stride can exceed Width when Width is not a multiple of 4, so rows
-                // are only contiguous when it is not padded.
+                // may write; Stride can exceed Width when Width is not a multiple of 4, so the
+                // rows, written one after another, are then moved out to their padded places.
                 Rectangle           rect           = new Rectangle(0, 0, m_image.Width, m_image.Height);
                 System.Drawing.Imaging.BitmapData bitmap_data = m_image.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, m_image.PixelFormat);
                 byte*               img            = (byte*)bitmap_data.Scan0.ToPointer();
@@ -190,7 +190,14 @@ namespace CamRecordSprinterDemo
                     // The frame is written straight into the locked bitmap memory; it must happen
                     // between LockBits and UnlockBits, because the pointer is only valid while the
                     // bits are locked.
-                    m_camera.GetFrame(img, m_image_height * m_image_width);
+                    if (m_camera.GetFrame(img, m_image_height * m_image_width) == true)
+                    {
+                        // the last byte first, so none is overwritten before it is moved
+                        for (int i = m_image_height * m_image_width - 1; i >= m_image_width && bitmap_data.Stride != m_image_width; i--)
+                        {
+                            img[i / m_image_width * bitmap_data.Stride + i % m_image_width] = img[i];
+                        }
+                    }
                 }
 
                 // Unlock before Refresh, otherwise the picture box would try to paint a bitmap
@@ -307,6 +314,12 @@ namespace CamRecordSprinterDemo
                 // disconnect from camera
                 if (m_connected == true)
                 {
+                    // live mode and its worker are stopped before the connection goes
+                    if (m_live_mode == true)
+                    {
+                        m_btn_live_stop_Click(sender, e);
+                    }
+
                     m_camera.Disconnect();
                 }
 
@@ -371,8 +384,9 @@ namespace CamRecordSprinterDemo
                 if (m_live_mode == true)
                 {
                     // Cleared before the worker starts so the loop does not exit at once after a
-                    // previous stop.
+                    // previous stop, and a stop that comes before the worker runs still counts.
                     m_stop_thread = false;
+                    m_thread_stopped = false;
                     m_thread_read_image.RunWorkerAsync();
                 }
             }
@@ -463,9 +477,10 @@ namespace CamRecordSprinterDemo
         {
             if (m_tb_ip_p1.Text.Length > 0)
             {
-                // Key filtering allows only digits, but a long digit string can still exceed the
-                // Int32 range here.
-                if (Convert.ToInt32(m_tb_ip_p1.Text) > 255)
+                int value;
+                // Key filtering allows only digits, but pasted text can hold anything; what is no
+                // number in the Int32 range, such as a long digit string, counts as too large.
+                if (Int32.TryParse(m_tb_ip_p1.Text, out value) == false || value > 255)
                 {
                     m_tb_ip_p1.Text = "255";
                 }
@@ -485,7 +500,8 @@ namespace CamRecordSprinterDemo
         {
             if (m_tb_ip_p2.Text.Length > 0)
             {
-                if (Convert.ToInt32(m_tb_ip_p2.Text) > 255)
+                int value;
+                if (Int32.TryParse(m_tb_ip_p2.Text, out value) == false || value > 255)
                 {
                     m_tb_ip_p2.Text = "255";
                 }
@@ -505,7 +521,8 @@ namespace CamRecordSprinterDemo
         {
             if (m_tb_ip_p3.Text.Length > 0)
             {
-                if (Convert.ToInt32(m_tb_ip_p3.Text) > 255)
+                int value;
+                if (Int32.TryParse(m_tb_ip_p3.Text, out value) == false || value > 255)
                 {
                     m_tb_ip_p3.Text = "255";
                 }
@@ -525,7 +542,8 @@ namespace CamRecordSprinterDemo
         {
             if (m_tb_ip_p4.Text.Length > 0)
             {
-                if (Convert.ToInt32(m_tb_ip_p4.Text) > 255)
+                int value;
+                if (Int32.TryParse(m_tb_ip_p4.Text, out value) == false || value > 255)
                 {
                     m_tb_ip_p4.Text = "255";
                 }
@@ -583,12 +601,12 @@ namespace CamRecordSprinterDemo
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void SetResolution_Click(object sender, EventArgs e)
         {
-            if (m_camera != null && m_tb_x.Text.Length > 0 && m_tb_y.Text.Length > 0)
+            // Get resolution from input text; an empty field, or pasted text that is no number,
+            // sends nothing
+            int x;
+            int y;
+            if (m_camera != null && Int32.TryParse(m_tb_x.Text, out x) == true && Int32.TryParse(m_tb_y.Text, out y) == true)
             {
-                // Get resolution from input text
-                int x = Convert.ToInt32(m_tb_x.Text);
-                int y = Convert.ToInt32(m_tb_y.Text);
-
                 // Adjust resolution to match image sensor scale
                 x -= (x % m_x_inc);
                 y -= (y % m_y_inc);
@@ -614,10 +632,12 @@ namespace CamRecordSprinterDemo
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void m_btn_exposure_send_Click(object sender, EventArgs e)
         {
-            if (m_camera != null && m_tb_exposure.Text.Length > 0)
+            // Get exposure from input text; an empty field, or pasted text that is no number,
+            // sends nothing
+            int e_msec;
+            if (m_camera != null && Int32.TryParse(m_tb_exposure.Text, out e_msec) == true)
             {
-                // Get exposure from input text
-                int e_usec = Convert.ToInt32(m_tb_exposure.Text) * 1000;
+                int e_usec = e_msec * 1000;
 
                 // Set new exposure time of sensor chip
                 m_camera.SetExposureTime(e_usec);
@@ -634,11 +654,11 @@ namespace CamRecordSprinterDemo
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void m_btn_fps_send_Click(object sender, EventArgs e)
         {
-            if (m_camera != null && m_tb_fps.Text.Length > 0)
+            // Get framerate from input text; an empty field, or pasted text that is no number,
+            // sends nothing
+            int fps;
+            if (m_camera != null && Int32.TryParse(m_tb_fps.Text, out fps) == true)
             {
-                // Get framerate from input text
-                int fps = Convert.ToInt32(m_tb_fps.Text);
-
                 // Set new framerate of sensor chip
                 m_camera.SetFramerate(fps);
 
@@ -657,9 +677,6 @@ namespace CamRecordSprinterDemo
         /// <param name="e">The <see cref="System.ComponentModel.DoWorkEventArgs"/> instance containing the event data.</param>
         private void m_thread_read_image_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Reset here too so a fresh run starts with both flags cleared.
-            m_stop_thread    = false;
-            m_thread_stopped = false;
             do
             {
                 ReadImage();

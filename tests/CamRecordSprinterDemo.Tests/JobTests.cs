@@ -67,14 +67,24 @@ namespace CamRecordSprinterDemo.Tests
         }
 
         [Fact]
-        public void Disconnect_ReturnsTheWindowToItsDisconnectedState()
+        public void Disconnect_StopsLiveViewAndReturnsTheWindowToItsDisconnectedState()
         {
             OpenWindow();
             ConnectWindow("127.0.0.1");
+            Click("m_btn_live_start");
+            Pump(200);
             Click("m_btn_disconnect");
 
             AssertConnected(false);
             Assert.Equal(new[] { "-", "-", "-", "-" }, Settings());
+            Assert.False(ReadsALiveFrame());
+            ConnectWindow("127.0.0.1");
+            AssertConnected(true);
+
+            using (Camera neverConnected = new Camera())
+            {
+                neverConnected.Disconnect();
+            }
         }
 
         [Fact]
@@ -95,6 +105,8 @@ namespace CamRecordSprinterDemo.Tests
             Find<TextBox>("m_tb_x").Text = "";
             Find<TextBox>("m_tb_y").Text = "480";
             Click("m_btn_x_send");
+            Find<TextBox>("m_tb_x").Text = "64x";
+            Click("m_btn_x_send");
             int x = 0, y = 0;
             Assert.True(m_camera.GetResolution(ref x, ref y));
             Assert.Equal(new[] { 1280, 96 }, new[] { x, y });
@@ -112,6 +124,9 @@ namespace CamRecordSprinterDemo.Tests
             int exposure = 0;
             Assert.True(m_camera.GetExposureTime(ref exposure));
             Assert.Equal(5000, exposure);
+
+            Find<TextBox>("m_tb_exposure").Text = "5x";
+            Click("m_btn_exposure_send");
         }
 
         [Fact]
@@ -123,6 +138,9 @@ namespace CamRecordSprinterDemo.Tests
             Click("m_btn_fps_send");
 
             Assert.Equal("250", Find<TextBox>("m_tb_fps").Text);
+
+            Find<TextBox>("m_tb_fps").Text = "250x";
+            Click("m_btn_fps_send");
         }
 
         [Fact]
@@ -177,6 +195,9 @@ namespace CamRecordSprinterDemo.Tests
                 field.Text = "";
                 Leave(field);
                 Assert.Equal("0", field.Text);
+                field.Text = "99999999999";
+                Leave(field);
+                Assert.Equal("255", field.Text);
             }
         }
 
@@ -254,6 +275,8 @@ namespace CamRecordSprinterDemo.Tests
                 Assert.Equal(7, AssertPattern(frame, 640, 480, 640));
 
                 Assert.False(m_camera.GetFrameMemory(buffer, frame.Length, 10));
+                Assert.True(m_camera.LiveStart(false));
+                Assert.False(m_camera.GetFrameMemory(buffer, frame.Length, ref marker, 10));
                 Assert.Equal(7, AssertPattern(frame, 640, 480, 640));
             }
         }
