@@ -190,10 +190,10 @@ namespace CamRecordSprinterDemo
                     // The frame is written straight into the locked bitmap memory; it must happen
                     // between LockBits and UnlockBits, because the pointer is only valid while the
                     // bits are locked.
-                    if (m_camera.GetFrame(img, m_image_height * m_image_width) == true)
+                    if (m_camera.GetFrame(img, m_image_height * m_image_width) == true && bitmap_data.Stride != m_image_width)
                     {
                         // the last byte first, so none is overwritten before it is moved
-                        for (int i = m_image_height * m_image_width - 1; i >= m_image_width && bitmap_data.Stride != m_image_width; i--)
+                        for (int i = m_image_height * m_image_width - 1; i >= m_image_width; i--)
                         {
                             img[i / m_image_width * bitmap_data.Stride + i % m_image_width] = img[i];
                         }
