@@ -971,7 +971,7 @@ public partial class Camera : IDisposable
 	#endregion
 
 
-	// STEP 2: The dispose.
+	// The dispose.
 
 	private void ReleaseResources()
 	{
